@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty script with no behaviour.
+/// </summary>
+public class audio01script : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
