@@ -147,6 +147,7 @@ public class PlayerPushMovement : MonoBehaviour {
 
     void ImTrigerred(Transform newResPos)
     {
+        resetPos = newResPos;
     }
 
     /// <summary>

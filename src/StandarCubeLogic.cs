@@ -98,6 +98,8 @@ public class StandarCubeLogic : MonoBehaviour {
             {
                 // Needs one object tagged Player with PlayerPushMovement, or this throws.
                 GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerPushMovement>().YouAreTriggered();
+                // The room that holds this cube counts it as secured.
+                SendMessageUpwards("TheCubeISSecurred");
                 HaveISendTheMessaje = true;
             }
 

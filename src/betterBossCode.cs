@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Z key pushes along +z. runningSpd is private and never set, so the force is zero.
+/// Z key pushes along +z with speed.
 /// </summary>
 public class betterBossCode : MonoBehaviour {
 
@@ -25,8 +25,7 @@ public class betterBossCode : MonoBehaviour {
 	
         if (Input.GetKey(KeyCode.Z))
         {
-            // With runningSpd at zero this adds no force.
-            rb.AddForce(Vector3.forward * runningSpd);
+            rb.AddForce(Vector3.forward * speed);
         }
 	}
 }

@@ -18,7 +18,7 @@ public class triggerWarning : MonoBehaviour {
     {
         if (triggered != 0)
         {
-            // The receiving method is empty, so these calls change nothing.
+            // Each call makes this trigger the player's reset position again.
             player.SendMessage("ImTrigerred", transform);
         }
 	}

@@ -16,4 +16,22 @@ public class PlayerTests : SceneTest
         Near(new Vector3(x * 0.82f, 0, z * 0.82f), player.transform.position);
         Near(new Vector3(x, 0, z), player.transform.forward);
     }
+
+    [Fact]
+    public void EachHitCostsALifeAndTheLastSendsThePlayerToTheCheckpointItWalkedInto()
+    {
+        PlayerPushMovement player = Player(0, 0);
+        player.CurrentLife = 2;
+        player.maxLife = 3;
+        player.resetPos = Make(-5, -5).transform;
+        GameObject checkpoint = Trigger(2, 0);
+        checkpoint.AddComponent<triggerWarning>().player = player.gameObject;
+        Frames(20, KeyCode.LeftArrow);
+        player.gameObject.SendMessage("TakeDamage");
+        Assert.Equal(1, player.CurrentLife);
+        Assert.NotEqual(checkpoint.transform.position, player.transform.position);
+        player.gameObject.SendMessage("TakeDamage");
+        Assert.Equal(checkpoint.transform.position, player.transform.position);
+        Assert.Equal(3, player.CurrentLife);
+    }
 }

@@ -35,6 +35,22 @@ public abstract class SceneTest
         return movement;
     }
 
+    protected static GameObject Trigger(float x, float z)
+    {
+        GameObject made = Make(x, z);
+        made.AddComponent<Collider>().isTrigger = true;
+        return made;
+    }
+
+    protected static StandarCubeLogic Cube(float x, float z, GameObject room, bool objective)
+    {
+        GameObject made = Make(x, z, "Cube", room);
+        StandarCubeLogic cube = made.AddComponent<StandarCubeLogic>();
+        cube.rb = Solid(made);
+        cube.ObjectiveCube = objective;
+        return cube;
+    }
+
     protected static void Frames(int count, params KeyCode[] held)
     {
         for (int i = 0; i < count; i++)
