@@ -34,4 +34,27 @@ public class PlayerTests : SceneTest
         Assert.Equal(checkpoint.transform.position, player.transform.position);
         Assert.Equal(3, player.CurrentLife);
     }
+
+    [Fact]
+    public void DiagonalInputAddsNoForce()
+    {
+        PlayerPushMovement player = Player(0, 0);
+        Frames(5, KeyCode.UpArrow, KeyCode.LeftArrow);
+        Assert.Equal(new Vector3(), player.transform.position);
+    }
+
+    [Fact]
+    public void SpaceHeldAgainstACubeFreesItAndLettingGoOrLeavingItMakesItHeavy()
+    {
+        Player(0, 0);
+        StandarCubeLogic cube = Cube(0, 0.5f, null, false);
+        Frames(1, KeyCode.Space);
+        Assert.Equal((1f, 0f), (cube.rb.mass, cube.rb.drag));
+        Frames(1);
+        Assert.Equal((9999f, 9999f), (cube.rb.mass, cube.rb.drag));
+        Frames(1, KeyCode.Space);
+        cube.transform.position = new Vector3(5, 0, 5);
+        Frames(1, KeyCode.Space);
+        Assert.Equal((9999f, 9999f), (cube.rb.mass, cube.rb.drag));
+    }
 }
