@@ -125,11 +125,12 @@ void Report(bool print)
     foreach (GameObject o in Engine.objects)
     {
         bool known = seen.TryGetValue(o, out var was);
-        if (print && (!known || was.state != State(o)))
-            Console.WriteLine("  " + o.name + " " + State(o));
+        string state = State(o);
+        if (print && (!known || was.state != state))
+            Console.WriteLine("  " + o.name + " " + state);
         if (print && known && was.shown != o.activeInHierarchy)
             Console.WriteLine("  " + o.name + (o.activeInHierarchy ? " shown" : " hidden"));
-        seen[o] = (State(o), o.activeInHierarchy);
+        seen[o] = (state, o.activeInHierarchy);
     }
 }
 
@@ -141,10 +142,11 @@ while (!quit && (line = Console.ReadLine()) != null)
 {
     List<string> words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
     int frames = 1;
-    if (words.Count > 0 && int.TryParse(words[0], out frames))
+    if (words.Count > 0 && int.TryParse(words[0], out int count))
+    {
+        frames = count;
         words.RemoveAt(0);
-    else
-        frames = 1;
+    }
     if (words.Remove("Play"))
         titleScreen.StartGame();
     if (words.Remove("Instructions"))
@@ -154,11 +156,14 @@ while (!quit && (line = Console.ReadLine()) != null)
         player.SendMessage("TakeDamage");
         Console.WriteLine("  Player life " + movement.CurrentLife);
     }
-    foreach (string unknown in words.Where(w => !Enum.TryParse<KeyCode>(w, out _)))
-        Console.WriteLine("  no key " + unknown);
-    KeyCode[] keys = words.Where(w => Enum.TryParse<KeyCode>(w, out _)).Select(Enum.Parse<KeyCode>).ToArray();
+    var keys = new List<KeyCode>();
+    foreach (string word in words)
+        if (Enum.TryParse(word, out KeyCode key))
+            keys.Add(key);
+        else
+            Console.WriteLine("  no key " + word);
     for (int i = 0; i < frames && !quit; i++)
-        Engine.Frame(keys);
+        Engine.Frame(keys.ToArray());
     Report(true);
 }
 if (quit)
