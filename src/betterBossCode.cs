@@ -16,7 +16,7 @@ public class betterBossCode : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
-
+        runningSpd = speed;
 	}
 	
 	// Update is called once per frame
@@ -25,7 +25,7 @@ public class betterBossCode : MonoBehaviour {
 	
         if (Input.GetKey(KeyCode.Z))
         {
-            rb.AddForce(Vector3.forward * speed);
+            rb.AddForce(Vector3.forward * runningSpd);
         }
 	}
 }
