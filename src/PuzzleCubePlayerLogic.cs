@@ -20,7 +20,6 @@ public class PuzzleCubePlayerLogic : MonoBehaviour {
     void OnCollisionEnter(Collision collision)
     {
  
-        // Nothing in this class sets this flag to false, so pushes are never throttled here.
         if (canMoveSomethig)
         {
             if (collision.gameObject.tag == "Cube")
@@ -29,6 +28,7 @@ public class PuzzleCubePlayerLogic : MonoBehaviour {
                 // The receiver must have a PlayerCubeContact(Vector3) method, or SendMessage logs
                 // an error.
                 collision.gameObject.SendMessage("PlayerCubeContact", temp);
+                canMoveSomethig = false;
             }
         }
 
