@@ -42,8 +42,7 @@ public class PlayerPushMovement : MonoBehaviour {
 	 /// </summary>
 	 void FixedUpdate()
     {
-        Vector3 playerSpeed = rb.velocity;
-        if (playerSpeed.magnitude > maxSpeed)
+        if (rb.velocity.magnitude > maxSpeed)
             rb.velocity = rb.velocity.normalized * maxSpeed;
     }
 
